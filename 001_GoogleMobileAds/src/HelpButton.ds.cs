@@ -1,0 +1,69 @@
+using UnityEngine;
+using ChartboostSDK;
+
+public class HelpButton : MonoBehaviour
+{
+	bool wasClicked;
+
+	// Use this for initialization
+
+	public void Start ()
+	{
+	}
+
+	
+	public void OnMouseDown ()
+	{
+		// Keep track that button was down, and was not held off
+		if (Chartboost.isImpressionVisible ()) {
+			return;
+		}
+		if (CardGame.bShowInstructions)
+			return;
+		wasClicked = true;
+
+		// Make space for button click
+		Activate ();
+	}
+
+	
+	public void OnMouseUp ()
+	{
+		// If button was previously clicked while still over the button
+		if (wasClicked) {
+			wasClicked = false;
+			SoundEffect.Play (Sound.locked);		
+
+			// Showing instructions also holds the Counter clock until they close.
+			CardGame.bShowInstructions = true;
+		}
+	}
+	
+	
+	public void OnMouseEnter ()
+	{
+		// If mouse button down while off the button
+		if (wasClicked) {
+			// Make space for button click
+			Activate ();
+		}
+	}
+
+	
+	public void OnMouseExit ()
+	{
+		// Make space for button click
+		wasClicked = false;
+		Deactivate ();
+	}
+
+	
+	public void Activate ()
+	{		
+	}
+
+	
+	public void Deactivate ()
+	{
+	}
+}
