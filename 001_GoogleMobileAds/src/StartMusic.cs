@@ -7,5 +7,6 @@ public class StartMusic : MonoBehaviour {
 		GameGUI.started = true;		
 		GameGUI.isFree = GamePlay.version == Version.free;
 		MusicEffect.Play (Music.gamemusic);		
+		TransitionManager.Instance.LoadScene ("MainMenu", true);
 	}		
 }
