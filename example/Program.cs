@@ -25,7 +25,7 @@ public static class Program
 		}
 	}
 
-	static void Run (string[] w)
+	public static void Run (params string[] w)
 	{
 		switch (w [0]) {
 		case "click":
@@ -101,7 +101,7 @@ public static class Program
 		return middle;
 	}
 
-	// Each shown object: name, position, face for cards, hidden renderer, mesh, sprite, text.
+	// Each shown object: name, position, face for cards, scale, hidden renderer, mesh, sprite, text.
 	static void Show ()
 	{
 		Console.WriteLine ("level " + Host.level);
@@ -115,6 +115,8 @@ public static class Program
 				float z = g.transform.eulerAngles.z;
 				line += z > 90 && z < 270 ? " down" : " up";
 			}
+			if (g.transform.localScale != Vector3.one)
+				line += " scale " + g.transform.localScale.x.ToString ("0.00");
 			if (renderer != null && !renderer.enabled)
 				line += " hidden";
 			if (g.GetComponent<MeshFilter> () != null)

@@ -66,12 +66,14 @@ public class CardGame : MonoBehaviour {
 		}
 
 		/// <summary>
-		/// Moves c from this deck onto the top of oTo.
+		/// Moves c from this deck onto the top of oTo, and lays this deck out again, so that a column
+		/// card it uncovers turns up.
 		/// </summary>
 		public void Draw (Deck oTo, Card c) {
 			cards.Remove (c);
 			oTo.cards.Add (c);
 			c.Deck = oTo;
+			vDrawDeck ();
 		}
 
 		/// <summary>
@@ -186,7 +188,6 @@ public class CardGame : MonoBehaviour {
 			oDrawDeck.Draw (oDrawDeckCards, oDrawDeck.TopCard);
 		if (oDrawDeckCards.TopCard != null)
 			oDrawDeckCards.TopCard.bUsed = true;
-		oDrawDeck.vDrawDeck ();
 		oDrawDeckHidden.vDrawDeck ();
 		oDrawDeckCards.vDrawDeck ();
 	}
