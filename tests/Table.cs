@@ -15,6 +15,8 @@ public abstract class Table
 		GameGUI.started = false;
 		MusicEffect.isMute = SoundEffect.isMute = CardGame.bShowInstructions = false;
 		CardGame.nScore = 0;
+		Host.frameLength = 0.02f;
+		PlayerPrefs.DeleteAll ();
 		Scenes.Start ();
 		Host.Wait (1);
 	}
@@ -42,10 +44,11 @@ public abstract class Table
 	protected static CardGame.Card Put (string name, CardGame.Deck deck, bool up = true)
 	{
 		CardGame.Card c = Card (name);
-		c.bUsed = up;
-		c.gameobject.transform.eulerAngles = new Vector3 (0, 0, up ? 0 : 180);
+		c.bUsed = true;
 		c.Deck.Draw (deck, c);
 		deck.vDrawDeck ();
+		c.bUsed = up;
+		c.gameobject.transform.eulerAngles = new Vector3 (0, 0, up ? 0 : 180);
 		return c;
 	}
 

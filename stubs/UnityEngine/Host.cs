@@ -40,13 +40,12 @@ namespace UnityEngine
 		public static bool quit;
 		public static string level;
 
-		// A fresh engine: no objects or prefs, time 0; then the first scene.
+		// A fresh engine: no objects, time 0; then the first scene.
 		public static void Start (string scene)
 		{
 			objects.Clear ();
 			routines.Clear ();
 			invokes.Clear ();
-			PlayerPrefs.values.Clear ();
 			now = 0;
 			frame = 0;
 			quit = false;
@@ -210,13 +209,19 @@ namespace UnityEngine
 			return true;
 		}
 
+		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+
 		internal static MethodInfo Method (Type type, string name, int parameters)
 		{
-			for (; type != null; type = type.BaseType)
-				foreach (MethodInfo m in type.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			string key = type.FullName + "." + name + "/" + parameters;
+			MethodInfo found;
+			if (methods.TryGetValue (key, out found))
+				return found;
+			for (Type t = type; t != null && found == null; t = t.BaseType)
+				foreach (MethodInfo m in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.Name == name && m.GetParameters ().Length == parameters)
-						return m;
-			return null;
+						found = m;
+			return methods [key] = found;
 		}
 
 		internal static object Invoke (MethodInfo m, object target, object[] args)
@@ -317,6 +322,11 @@ namespace UnityEngine
 
 		public static void Save ()
 		{
+		}
+
+		public static void DeleteAll ()
+		{
+			values.Clear ();
 		}
 	}
 }
