@@ -1,10 +1,8 @@
 // Stand-in for Unity's objects and components: only what the game's scripts call. The host
 // loop that runs them is in Host.cs.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
