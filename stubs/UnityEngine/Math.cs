@@ -165,8 +165,6 @@ namespace UnityEngine
 	{
 		static System.Random generator = new System.Random ();
 
-		public static int seed { set { generator = new System.Random (value); } }
-
 		public static int Range (int min, int max)
 		{
 			return generator.Next (min, max);
