@@ -119,10 +119,12 @@ public static class Program
 				line += " scale " + g.transform.localScale.x.ToString ("0.00");
 			if (renderer != null && !renderer.enabled)
 				line += " hidden";
-			if (g.GetComponent<MeshFilter> () != null)
-				line += " mesh " + g.GetComponent<MeshFilter> ().mesh.name;
-			if (g.GetComponent<SpriteRenderer> () != null && g.GetComponent<SpriteRenderer> ().sprite != null)
-				line += " sprite " + g.GetComponent<SpriteRenderer> ().sprite.name;
+			MeshFilter filter = g.GetComponent<MeshFilter> ();
+			if (filter != null)
+				line += " mesh " + filter.mesh.name;
+			SpriteRenderer sprite = renderer as SpriteRenderer;
+			if (sprite != null && sprite.sprite != null)
+				line += " sprite " + sprite.sprite.name;
 			if (text != null)
 				line += " \"" + text.text + "\"";
 			Console.WriteLine (line);

@@ -153,7 +153,8 @@ namespace UnityEngine
 		{
 			GameObject under = null;
 			RaycastHit hit;
-			if (Camera.main != null && Physics.Raycast (Camera.main.ScreenPointToRay (mouse), out hit))
+			Camera camera = Camera.main;
+			if (camera != null && Physics.Raycast (camera.ScreenPointToRay (mouse), out hit))
 				under = hit.collider.gameObject;
 			if (under != hovered) {
 				if (hovered != null)
