@@ -59,7 +59,8 @@ public static class Scenes
 				Place ("Deck" + (d + 1), -4.5f + 1.5f * d, 0, 1.8f).AddComponent<DeckTap> ();
 			Counter counter = new GameObject ("Counter").AddComponent<Counter> ();
 			counter.textTime = Text ("Time", -7, 4);
-			GameObject complete = Shown ("Complete", 0, 1.5f, 0);
+			GameObject complete = new GameObject ("Complete");
+			complete.transform.position = new Vector3 (0, 1.5f, 0);
 			counter.backgroundComplete = complete.AddComponent<SpriteRenderer> ();
 			Text ("CompleteTime", 0, 0).transform.parent = complete.transform;
 			counter.completed = new Sprite[] { new Sprite { name = "Completed" }, new Sprite { name = "BestTime" } };
