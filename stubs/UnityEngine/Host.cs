@@ -199,11 +199,16 @@ namespace UnityEngine
 			return g.keep || (g.transform.parent != null && Kept (g.transform.parent.gameObject));
 		}
 
-		// Moves a coroutine on to its next yield; false once it has ended.
+		// Moves a coroutine on to its next yield; false once it has ended or thrown (printed).
 		internal static bool Step (Coroutine c)
 		{
-			if (!c.routine.MoveNext ())
+			try {
+				if (!c.routine.MoveNext ())
+					return false;
+			} catch (Exception e) {
+				print ("[exception] " + e.Message);
 				return false;
+			}
 			WaitForSeconds wait = c.routine.Current as WaitForSeconds;
 			c.wakeAt = now + (wait != null ? wait.seconds : 0);
 			c.wakeFrame = frame + 1;
@@ -236,6 +241,7 @@ namespace UnityEngine
 		}
 
 		// Calls the method, private ones too, if this behaviour has it; a coroutine method is started.
+		// An exception that leaves it is printed, as Unity's console would, and the frame goes on.
 		internal static void Call (Component c, string name, params object[] args)
 		{
 			if (!(c is MonoBehaviour))
@@ -243,7 +249,13 @@ namespace UnityEngine
 			MethodInfo m = Method (c.GetType (), name, args.Length);
 			if (m == null)
 				return;
-			object result = Invoke (m, c, args);
+			object result;
+			try {
+				result = Invoke (m, c, args);
+			} catch (Exception e) {
+				print ("[exception] " + e.Message);
+				return;
+			}
 			if (result is IEnumerator)
 				((MonoBehaviour)c).StartCoroutine ((IEnumerator)result);
 		}
