@@ -60,6 +60,8 @@ public class CardDragDrop : MonoBehaviour
 			InvokeRepeating("RunDoubleTap", 0, 0.1f);
 		}
 		mouseDownPos = Input.mousePosition;
+		// Only a drag of this press sets the drop ray, so a plain tap resolves no drop.
+		vRay = new Ray();
 		// A press on the draw deck deals a card immediately. bDrawDeckProc then makes the drag and
 		// release handlers skip any move logic.
 		if(oCurrentCard.Deck.oDeckType == CardGame.DeckType.Type_DrawDeck)
@@ -187,9 +189,9 @@ public class CardDragDrop : MonoBehaviour
 		CancelInvoke("RunTapTime");
 
 		// RunTapTime adds 0.1 every 0.1 s, so tapTime roughly tracks seconds held. A release under
-		// 1.5 s counts as a tap; for example, 14 ticks give 1.4 and count, while 15 ticks reach
-		// the limit and do not.
-		if(tapTime < 1.5f)
+		// 1.5 s with the cursor unmoved counts as a tap; for example, 14 ticks give 1.4 and count,
+		// while 15 ticks reach the limit and do not.
+		if(tapTime < 1.5f && mouseDownPos == Input.mousePosition)
 		{
 			tapTime = 0;
 			// Taps are counted before bDrawDeckProc is checked, so a press that is not moved still
@@ -221,9 +223,10 @@ public class CardDragDrop : MonoBehaviour
 		}
 		else
 		{
-			// A long press cancels any pending double tap.
+			// A long press or a drag cancels any pending double tap.
 			tapTime = 0;
 			CancelInvoke("RunTapTime");
+			CancelInvoke("RunDoubleTap");
 			doubleTapTime = 0;
 			tapCount = 0;
 		}
