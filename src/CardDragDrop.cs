@@ -381,7 +381,6 @@ public class CardDragDrop : MonoBehaviour
 				// Scoring runs before the cards change decks, while both levels still describe the
 				// move.
 				vDoScore(oFromCard.Deck, oDeck);
-				int nIndex = 0;
 				foreach(CardGame.Card c in oCardDragList)
 				{
 					c.bUsed = true;
@@ -389,7 +388,6 @@ public class CardDragDrop : MonoBehaviour
 					// Cards move in list order, so the head of the run lands first and keeps its
 					// place at the bottom of the new stack.
 					oFromCard.Deck.Draw(oDeck, c);
-					nIndex ++;
 				}
 				
 				// Both piles are laid out again, the target so the new cards sit in place and the
@@ -504,11 +502,9 @@ public class CardDragDrop : MonoBehaviour
 		}
 		// A source ranked above the target is rejected. For example, a six on a seven passes (7 -
 		// 6 = 1), while an eight on a seven fails here.
-		int nDiff = (int)oCheckCard.rank ;
-		int nDiff2 = (int)oSrcCard.rank ;
-		if(nDiff2 > nDiff)
+		if(oSrcCard.rank > oCheckCard.rank)
 			return false;
-		nDiff = (int)oCheckCard.rank - (int)oSrcCard.rank;
+		int nDiff = (int)oCheckCard.rank - (int)oSrcCard.rank;
 		nDiff = Math.Abs(nDiff);
 		if(nDiff != 1)
 		{
@@ -778,13 +774,11 @@ public class CardDragDrop : MonoBehaviour
 					
 					CardGame.Card oFromCard = (CardGame.Card)oCardDragList[oCardDragList.Count - 1];
 					vDoScore(oFromCard.Deck, oDeck);
-					int nIndex = 0;
 					foreach(CardGame.Card c in oCardDragList)
 					{
 						c.bUsed = true;
 						c.gameobject.transform.parent = null;
 						oFromCard.Deck.Draw(oDeck, c);
-						nIndex ++;
 					}
 					oCardDragList.Clear();					
 					oDeck.vDrawDeck();
@@ -1017,13 +1011,11 @@ public class CardDragDrop : MonoBehaviour
 					
 					CardGame.Card oFromCard = (CardGame.Card)oCardDragList[oCardDragList.Count - 1];
 					vDoScore(oFromCard.Deck, oDeck);
-					int nIndex = 0;
 					foreach(CardGame.Card c in oCardDragList)
 					{
 						c.bUsed = true;
 						c.gameobject.transform.parent = null;
 						oFromCard.Deck.Draw(oDeck, c);
-						nIndex ++;
 					}
 					oCardDragList.Clear();					
 					oDeck.vDrawDeck();
@@ -1177,13 +1169,11 @@ public class CardDragDrop : MonoBehaviour
 			
 			CardGame.Card oFromCard = (CardGame.Card)oCardDragList[oCardDragList.Count - 1];
 			vDoScore(oFromCard.Deck, oDeck);
-			int nIndex = 0;
 			foreach(CardGame.Card c in oCardDragList)
 			{
 				c.bUsed = true;
 				c.gameobject.transform.parent = null;
 				oFromCard.Deck.Draw(oDeck, c);
-				nIndex ++;
 			}
 			oCardDragList.Clear();
 			
@@ -1369,13 +1359,11 @@ public class CardDragDrop : MonoBehaviour
 				
 				CardGame.Card oFromCard = (CardGame.Card)oCardDragList[oCardDragList.Count - 1];
 				vDoScore(oFromCard.Deck, oDeck);
-				int nIndex = 0;
 				foreach(CardGame.Card c in oCardDragList)
 				{
 					c.bUsed = true;
 					c.gameobject.transform.parent = null;
 					oFromCard.Deck.Draw(oDeck, c);
-					nIndex ++;
 				}
 				oCardDragList.Clear();
 				

@@ -67,8 +67,7 @@ private IEnumerator ShufflingEffect2(Transform card){
       yield return new WaitForSeconds(lerpT);
       foreach (GameObject card in cards) {
       // Check if it is an enabled card
-      bool cEn = card.GetComponent<CardDragDrop>().GetEnabled();
-         if(cEn){
+         if(card.GetComponent<CardDragDrop>().GetEnabled()){
             FlipToFront(card.transform);
          }
       }
